@@ -24,9 +24,9 @@ namespace Selrato.BusQ.ServiceBus.Messaging
 		/// <summary>
 		/// Receive a message from the queue using the sequence number.
 		/// </summary>
-		/// <param name="longSeuence">The message sequence number.</param>
+		/// <param name="sequenceNumber">The message sequence number.</param>
 		/// <returns> The message </returns>
-		TMessage Receive(long longSeuence);
+		TMessage Receive(long sequenceNumber);
 
 		/// <summary>
 		/// Gets a value indicating whether this instance is closed.
